@@ -1,6 +1,6 @@
 #!/bin/bash
 # Builds the launcher, then runs it under mono against the stand-in suite in temporary folders, a test a job.
-cd "$(dirname "$0")/.." && dotnet build src -nologo -v q >/dev/null || exit 1
+cd "$(dirname "$0")/.." && dotnet build src -nologo -v q || exit 1
 exe=$PWD/src/bin/Debug/net48/FirmwareFlashLauncher.exe
 export MONO_IOMAP=all
 pass=0 fail=0
